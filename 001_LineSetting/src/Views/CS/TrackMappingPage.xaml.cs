@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+using Microsoft.Practices.Prism.Regions;
+
+namespace LineSetting.Views.CS
+{
+    /// <summary>
+    /// TrackMappingPage.xaml 的交互逻辑
+    /// </summary>
+    public partial class TrackMappingPage : Page
+    {
+        public TrackMappingPage()
+        {
+            // The page builds only its XAML; the mappings come through bindings.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+using Microsoft.Practices.Prism.Regions;
+
+namespace LineSetting.Views
+{
+    /// <summary>
+    /// OrderProblemPage.xaml 的交互逻辑
+    /// </summary>
+    public partial class OrderProblemPage : Page
+    {
+        public OrderProblemPage()
+        {
+            // The page builds only its XAML; list data comes through bindings.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Main.Utils {
+    /// <summary>
+    /// DebugHelper
+    /// </summary>
+    public static class DebugHelper {
+        
+        /// <summary>
+        /// IsDebug
+        /// </summary>
+        public static bool IsDebug {
+            get {
+                return false;
+            }
+        }
+    }
+}
