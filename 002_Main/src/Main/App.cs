@@ -59,8 +59,8 @@ namespace Main {
                         else {
                             e.Handled = true;
                             Controls.TextWindow tw = new Controls.TextWindow();
-                            tw.Title = Core.Proxy.Language.Get("Lang.ErrorTips");
-                            tw.Text = (Core.Proxy.Language.Get("Lang.ExceptionTips") + (": " 
+                            tw.Title = global::Main.Utils.Language.Get("Lang.ErrorTips");
+                            tw.Text = (global::Main.Utils.Language.Get("Lang.ExceptionTips") + (": " 
                                         + (exception.Exception.Message + ("\r\n" + exception.Exception.StackTrace))));
                             tw.ShowDialog();
                         }

@@ -391,13 +391,13 @@ namespace Main {
 
             if (this.wd != null)
             {
-                if (Core.Proxy.Language.Get("server.url") == "http://203.0.113.10:8121/")
+                if (Main.Utils.Language.Get("server.url") == "http://203.0.113.10:8121/")
                 {
-                    this.wd.AppName = Core.Proxy.Language.Get("Lang.SystemTest");
+                    this.wd.AppName = Main.Utils.Language.Get("Lang.SystemTest");
                 }
                 else
                 {
-                    this.wd.AppName = Core.Proxy.Language.Get("Lang.System");
+                    this.wd.AppName = Main.Utils.Language.Get("Lang.System");
                 }
                 this.wd.LoginUserName = Environmental.Account;
 
