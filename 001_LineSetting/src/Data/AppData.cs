@@ -4,6 +4,7 @@ using System.Linq;
 using Core.Proxy;
 using LineSetting.Models;
 using LineSetting.Utils;
+using Main.Utils;
 using Newtonsoft.Json;
 
 namespace LineSetting.Data

@@ -17,10 +17,10 @@ namespace LineSetting.Ext
                 new FrameworkPropertyMetadata(false, OnChanged));
 
         //Get
-        public static string GetIsSync(DependencyObject obj) => (string) obj.GetValue(IsSyncProperty);
+        public static bool GetIsSync(DependencyObject obj) => (bool) obj.GetValue(IsSyncProperty);
 
         //Set
-        public static void SetIsSync(DependencyObject obj, string value) => obj.SetValue(IsSyncProperty, value);
+        public static void SetIsSync(DependencyObject obj, bool value) => obj.SetValue(IsSyncProperty, value);
 
         /// <summary>
         /// Only a Window reacts; once the value is true, the Ctrl+B binding is added when the
