@@ -478,8 +478,6 @@ namespace Main {
                     {
                         sc2.LI.Add(new MenuLI() { Name = "退件管理", Url = "pack://application:,,,/Primary;component/Views/CS/ReturnManagementPage.xaml" });
                     }
-                    sc2.LI.Add(new MenuLI() { Name = "SKU管理", Url = "pack://application:,,,/Primary;component/Views/CS/SkuUnlockManagementPage.xaml" });
-                    sc2.LI.Add(new MenuLI() { Name = "上架单管理", Url = "pack://application:,,,/Primary;component/Views/CS/ListingManagementPage.xaml" });
                     #endregion
 
                     #region 客户管理
@@ -534,7 +532,8 @@ namespace Main {
                     }
                     #endregion
                 }
-
+                sc2.LI.Add(new MenuLI() { Name = "SKU管理", Url = "pack://application:,,,/Primary;component/Views/CS/SkuUnlockManagementPage.xaml" });
+                sc2.LI.Add(new MenuLI() { Name = "上架单管理", Url = "pack://application:,,,/Primary;component/Views/CS/ListingManagementPage.xaml" });
 
 
                 #region 操作
