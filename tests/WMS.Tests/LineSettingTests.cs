@@ -7,6 +7,7 @@ namespace WMS.Tests
     /// <summary>
     /// AppData's lists, read from the stub server's seed (stubs/WmsServer/wms.sql).
     /// </summary>
+    [Collection("Environmental")] // the signed-in account is shared, so not side by side
     public class LineSettingTests
     {
         [Fact]

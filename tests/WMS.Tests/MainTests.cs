@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using Core;
 using Core.Proxy;
 using Core.Utils;
@@ -13,6 +15,7 @@ namespace WMS.Tests
     /// <summary>
     /// The parts of WMS.exe that the login runs through, against the stub server on 127.0.0.1:8122.
     /// </summary>
+    [Collection("Environmental")] // the signed-in account is shared, so not side by side
     public class MainTests
     {
         // LoginWindow's role query, as it stands there.
@@ -30,12 +33,23 @@ namespace WMS.Tests
         }
 
         [Fact]
-        public void IsConnectedTellsALiveServerFromADeadOne()
+        public void IsConnectedTellsALiveServerFromADeadOneAndCloses()
         {
             Assert.True(NetWorkUtils.IsConnected(Constant.BaseUrl));
             Assert.False(NetWorkUtils.IsConnected("http://127.0.0.1:1/"));
             Assert.True(NetWorkUtils.IsConnected("127.0.0.1", 8122));
             Assert.False(NetWorkUtils.IsConnected("127.0.0.1", 1));
+
+            // The check closes its connection: the far end finds the stream ended at once.
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Assert.True(NetWorkUtils.IsConnected("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
+            using (var far = listener.AcceptTcpClient())
+            {
+                Assert.True(far.Client.Poll(0, SelectMode.SelectRead));
+                Assert.Equal(0, far.GetStream().Read(new byte[1], 0, 1));
+            }
+            listener.Stop();
         }
 
         [Fact]

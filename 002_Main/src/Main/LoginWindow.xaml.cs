@@ -183,6 +183,9 @@ namespace Main {
                             if (string.IsNullOrEmpty(Environmental.Permission))
                             {
                                 MessageBox.Show(Main.Utils.Language.Get("Lang.SettingPermissionOrRole"));
+                                Dispatcher.Invoke(() => {
+                                    this.login.IsEnabled = true;
+                                });
                                 return;
                             }
 
@@ -255,12 +258,14 @@ namespace Main {
                 string newUpdatePath = AppDomain.CurrentDomain.BaseDirectory + "TemporaryFiles/Updater.exe";
                 string oldUpdaterPath = AppDomain.CurrentDomain.BaseDirectory + "Updater.exe";
                 Directory.CreateDirectory(Path.GetDirectoryName(newUpdatePath));
-                WebClient wc = new WebClient();
-                wc.DownloadFile(updaterUrl, newUpdatePath);
+                using (WebClient wc = new WebClient())
+                {
+                    wc.DownloadFile(updaterUrl, newUpdatePath);
+                }
 
                 //3.比较MD5值，如果不一致则安装下载的updater，反之忽略
                 Directory.CreateDirectory(Path.GetDirectoryName(oldUpdaterPath));
-                if (MD5(oldUpdaterPath) != MD5(newUpdatePath))
+                if (!File.Exists(oldUpdaterPath) || MD5(oldUpdaterPath) != MD5(newUpdatePath))
                 {
                     File.Copy(newUpdatePath, oldUpdaterPath, true);//覆盖旧版本，更新updater    
                 }

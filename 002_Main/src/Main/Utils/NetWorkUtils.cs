@@ -39,12 +39,13 @@ namespace Main.Utils {
         /// <returns>返回</returns>
         public static bool IsConnected(string ip, int port) {
             try {
-                TcpClient connection = new TcpClient(ip, port);
-                if (connection.Connected) {
-                    return true;
-                }
-                else {
-                    return false;
+                using (TcpClient connection = new TcpClient(ip, port)) {
+                    if (connection.Connected) {
+                        return true;
+                    }
+                    else {
+                        return false;
+                    }
                 }
             }
             catch {
