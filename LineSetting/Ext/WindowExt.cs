@@ -34,10 +34,10 @@ namespace LineSetting.Ext
                 {
                     // Reads the stored value, not e.NewValue; a value that is not a bool gives
                     // null, so no handler is attached.
-                    var isSyned = obj.GetValue(IsSyncProperty) as bool?;
-                    if (isSyned == true)
+                    var isSynced = obj.GetValue(IsSyncProperty) as bool?;
+                    if (isSynced == true)
                     {
-                        window.Loaded += wd_Loaded;
+                        window.Loaded += Window_Loaded;
                     }
                 }
             }
@@ -51,15 +51,15 @@ namespace LineSetting.Ext
         /// <summary>
         /// Runs on Loaded, adding a Ctrl+B binding to the window's input bindings.
         /// </summary>
-        private static void wd_Loaded(object sender, RoutedEventArgs e)
+        private static void Window_Loaded(object sender, RoutedEventArgs e)
         {
             try
             {
                 var w = sender as Window;
-                var kb_shiftB = new KeyBinding();
-                kb_shiftB.Gesture = new KeyGesture(Key.B, ModifierKeys.Control);
-                kb_shiftB.Command = new DelegateCommand(Exec);
-                w.InputBindings.Add(kb_shiftB);
+                var ctrlB = new KeyBinding();
+                ctrlB.Gesture = new KeyGesture(Key.B, ModifierKeys.Control);
+                ctrlB.Command = new DelegateCommand(Exec);
+                w.InputBindings.Add(ctrlB);
             }
             catch (Exception exception)
             {

@@ -12,7 +12,7 @@ namespace LineSetting.ViewModels
     {
         public OrderProblemDetailViewModel()
         {
-            DownloadDescribeCommand = new DelegateCommand(() => Download(RowDescrible));
+            DownloadDescribeCommand = new DelegateCommand(() => Download(RowDescribe));
             DownloadFeeBackCommand = new DelegateCommand(() => Download(RowFeeBack));
         }
 
@@ -26,7 +26,7 @@ namespace LineSetting.ViewModels
         /// </summary>
         public DataView FeeBackList { get; set; }
 
-        public DataRowView RowDescrible { get; set; }
+        public DataRowView RowDescribe { get; set; }
 
         public DataRowView RowFeeBack { get; set; }
 

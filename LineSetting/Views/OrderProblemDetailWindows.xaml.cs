@@ -41,11 +41,11 @@ namespace LineSetting.Views
         private void ListBox_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             // The selected row is set on the view model before the command runs, because the
-            // download reads it from RowDescrible.
+            // download reads it from RowDescribe.
             var item = (sender as ListBox).SelectedItem as DataRowView;
             // The window's DataContext must be an OrderProblemDetailViewModel.
             var vm = DataContext as ViewModels.OrderProblemDetailViewModel;
-            vm.RowDescrible = item;
+            vm.RowDescribe = item;
             vm.DownloadDescribeCommand.Execute();
         }
 

@@ -43,7 +43,7 @@ namespace Main {
         public static readonly DependencyProperty IsLoadingProperty = DependencyProperty.Register("IsLoading", typeof(bool), typeof(LoginWindow), new PropertyMetadata(false));
 
         [ImportAttribute("AppWindow")]
-        private AppWindow wd { get; set; }
+        private AppWindow appWindow { get; set; }
 
         /// <summary>
         /// LoginWindow
@@ -145,8 +145,8 @@ namespace Main {
                 return;
             }
 
-            bool re = this.IsRememberPassword;
-            bool ia = this.IsAutoLogin;
+            bool rememberPassword = this.IsRememberPassword;
+            bool autoLogin = this.IsAutoLogin;
             BackgroundWorker bw = new BackgroundWorker();
             bw.DoWork += (s, ev) => {
                 try
@@ -167,8 +167,8 @@ namespace Main {
                         var setting = SerializeUtils.Get<LoginSettingModel>();
                         setting.Account = account;
                         setting.Password = password;
-                        setting.IsRememberPassword = re;
-                        setting.IsAutoLogin = ia;
+                        setting.IsRememberPassword = rememberPassword;
+                        setting.IsAutoLogin = autoLogin;
                         SerializeUtils.Save<LoginSettingModel>();
 
                         Dictionary<string, object> d = result.Data;
@@ -394,17 +394,17 @@ namespace Main {
         {
             Compose();
 
-            if (this.wd != null)
+            if (this.appWindow != null)
             {
                 if (Main.Utils.Language.Get("server.url") == "http://203.0.113.10:8121/")
                 {
-                    this.wd.AppName = Main.Utils.Language.Get("Lang.SystemTest");
+                    this.appWindow.AppName = Main.Utils.Language.Get("Lang.SystemTest");
                 }
                 else
                 {
-                    this.wd.AppName = Main.Utils.Language.Get("Lang.System");
+                    this.appWindow.AppName = Main.Utils.Language.Get("Lang.System");
                 }
-                this.wd.LoginUserName = Environmental.Account;
+                this.appWindow.LoginUserName = Environmental.Account;
 
                 var menus = new ObservableCollection<MenuUL>();
                 #region 操作
@@ -561,8 +561,8 @@ namespace Main {
                 menus.Add(sc6);
                 #endregion
 
-                this.wd.Menus = menus;
-                this.wd.Show();
+                this.appWindow.Menus = menus;
+                this.appWindow.Show();
 
                 Close();
             }
