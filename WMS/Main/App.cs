@@ -42,18 +42,17 @@ namespace Main {
         }
         
         private void Application_DispatcherUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e) {
-            System.Windows.Threading.DispatcherUnhandledExceptionEventArgs exception = e;
-            if ((exception != null)) {
-                if (exception.Exception.HResult.Equals(-2146233086)) {
+            if (e != null) {
+                if (e.Exception.HResult.Equals(-2146233086)) {
                     e.Handled = true;
                     System.Windows.MessageBox.Show(global::Main.Utils.Language.Get("Lang.ColumnExceptionInfo"));
                 }
                 else {
-                    if (exception.Exception.HResult.Equals(-2147221040)) {
+                    if (e.Exception.HResult.Equals(-2147221040)) {
                         e.Handled = true;
                     }
                     else {
-                        if (exception.Exception.HResult.Equals((-2147221164))) {
+                        if (e.Exception.HResult.Equals(-2147221164)) {
                             e.Handled = true;
                         }
                         else {
@@ -61,7 +60,7 @@ namespace Main {
                             Controls.TextWindow tw = new Controls.TextWindow();
                             tw.Title = global::Main.Utils.Language.Get("Lang.ErrorTips");
                             tw.Text = (global::Main.Utils.Language.Get("Lang.ExceptionTips") + (": " 
-                                        + (exception.Exception.Message + ("\r\n" + exception.Exception.StackTrace))));
+                                        + (e.Exception.Message + ("\r\n" + e.Exception.StackTrace))));
                             tw.ShowDialog();
                         }
                     }

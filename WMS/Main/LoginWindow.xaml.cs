@@ -11,7 +11,6 @@ namespace Main {
     using Main.Utils;
     using System.IO;
     using System.Net;
-    using Utils;
     using System.Windows;
     using System.ComponentModel;
     using System.Windows.Controls;
@@ -451,42 +450,42 @@ namespace Main {
                 {
                     #region 操作
 
-                    if (item.ToString() == "W_Syncretism")
+                    if (item == "W_Syncretism")
                     {
                         sc1.LI.Add(new MenuLI() { Name = "出库", Url = "pack://application:,,,/Primary;component/Views/OM/SyncretismPage.xaml" });
                     }
 
-                    if (item.ToString() == "W_Subcontract")
+                    if (item == "W_Subcontract")
                     {
                         sc1.LI.Add(new MenuLI() { Name = "打单", Url = "pack://application:,,,/Primary;component/Views/OM/SubcontractPage.xaml" });
                     }
                     #endregion
 
                     #region 客户服务
-                    if (item.ToString() == "W_OutOrder")
+                    if (item == "W_OutOrder")
                     {
                         sc2.LI.Add(new MenuLI() { Name = "出库管理", Url = "pack://application:,,,/Primary;component/Views/CS/OutOrderManagementPage.xaml" });
                     }
-                    if (item.ToString() == "W_PickingList")
+                    if (item == "W_PickingList")
                     {
                         sc2.LI.Add(new MenuLI() { Name = "拣货单管理", Url = "pack://application:,,,/Primary;component/Views/CS/PickingListManagementPage.xaml" });
                     }
-                    if (item.ToString() == "W_SkuUnlock")
+                    if (item == "W_SkuUnlock")
                     {
                         sc2.LI.Add(new MenuLI() { Name = "SKU管理", Url = "pack://application:,,,/Primary;component/Views/CS/SkuUnlockManagementPage.xaml" });
                     }
-                    if (item.ToString() == "W_SignInOrder")
+                    if (item == "W_SignInOrder")
                     {
                         sc2.LI.Add(new MenuLI() { Name = "签收数据", Url = "pack://application:,,,/Primary;component/Views/CS/SignInOrderPage.xaml" });
                     }
-                    if (item.ToString() == "W_ReturnManagement")
+                    if (item == "W_ReturnManagement")
                     {
                         sc2.LI.Add(new MenuLI() { Name = "退件管理", Url = "pack://application:,,,/Primary;component/Views/CS/ReturnManagementPage.xaml" });
                     }
                     #endregion
 
                     #region 客户管理
-                    if (item.ToString() == "W_ClientManage" || item.ToString() == "R_Client")
+                    if (item == "W_ClientManage" || item == "R_Client")
                     {
                         sc3.LI.Add(new MenuLI() { Name = "客户资料管理", Url = "pack://application:,,,/Primary;component/Views/CM/CustomerDataManagementListPage.xaml" });
                     }
@@ -494,44 +493,44 @@ namespace Main {
                     #endregion
 
                     #region 统计报表
-                    if (item.ToString() == "W_ReportContent")
+                    if (item == "W_ReportContent")
                     {
                         sc4.LI.Add(new MenuLI() { Name = "报表内容", Url = "pack://application:,,,/RPT;component/Views/ReportRunPage.xaml" });
                     }
 
-                    if (item.ToString() == "W_ReportSettings")
+                    if (item == "W_ReportSettings")
                     {
                         sc4.LI.Add(new MenuLI() { Name = "报表设置", Url = "pack://application:,,,/RPT;component/Views/ReportManagementPage.xaml" });
                     }
 
-                    if (item.ToString() == "W_ReportDictionarySetting")
+                    if (item == "W_ReportDictionarySetting")
                     {
                         sc4.LI.Add(new MenuLI() { Name = "字典设置", Url = "pack://application:,,,/RPT;component/Views/ReportDictionaryPage.xaml" });
                     }
                     #endregion
 
                     #region 系统管理
-                    if (item.ToString() == "W_Organization")
+                    if (item == "W_Organization")
                     {
                         sc6.LI.Add(new MenuLI() { Name = "组织机构", Url = "pack://application:,,,/SYS;component/Views/OrganizationListPage.xaml" });
                     }
-                    if (item.ToString() == "W_User")
+                    if (item == "W_User")
                     {
                         sc6.LI.Add(new MenuLI() { Name = "用户管理", Url = "pack://application:,,,/SYS;component/Views/UserManagementListPage.xaml" });
                     }
-                    if (item.ToString() == "R_User")
+                    if (item == "R_User")
                     {
                         sc6.LI.Add(new MenuLI() { Name = "用户管理", Url = "pack://application:,,,/SYS;component/Views/UserManagementListPage.xaml" });
                     }
-                    if (item.ToString() == "W_SystemTool" || item.ToString() == "R_LabelConfig")
+                    if (item == "W_SystemTool" || item == "R_LabelConfig")
                     {
                         sc6.LI.Add(new MenuLI() { Name = "系统工具", Url = "pack://application:,,,/SYS;component/Views/ToolsPage.xaml" });
                     }
-                    if (item.ToString() == "W_Role")
+                    if (item == "W_Role")
                     {
                         sc6.LI.Add(new MenuLI() { Name = "角色权限", Url = "pack://application:,,,/Primary;component/Views/CF/RolePermissionsListPage.xaml" });
                     }
-                    if (item.ToString() == "W_SystemSetting")
+                    if (item == "W_SystemSetting")
                     {
                         sc6.LI.Add(new MenuLI() { Name = "系统设置", Url = "pack://application:,,,/Primary;component/Views/CF/SystemSettingPage.xaml" });
                     }

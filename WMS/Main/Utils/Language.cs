@@ -26,7 +26,7 @@ namespace Main.Utils {
             try {
                 return System.Convert.ToString(Application.Current.FindResource(key));
             }
-            catch (ResourceReferenceKeyNotFoundException ex) {
+            catch (ResourceReferenceKeyNotFoundException) {
                 return key;
             }
         }
@@ -71,9 +71,7 @@ namespace Main.Utils {
         /// <param name="args">参数</param>
         /// <returns>返回</returns>
         public string Get(string key, string[] args) {
-            string format = Get(key);
-            object[] values = args;
-            return string.Format(format, values);
+            return string.Format(Get(key), args);
         }
     }
 }
