@@ -101,9 +101,9 @@ namespace LineSetting.Ext
                 if (row is DataRowView view)
                 {
                     view.Row["IsSelected"] = isSelected;
-                }else if (row is Selectable l)
+                }else if (row is Selectable selectable)
                 {
-                    l.IsSelected = isSelected;
+                    selectable.IsSelected = isSelected;
                 }
             }
         }
